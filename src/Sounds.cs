@@ -1,0 +1,74 @@
+using UnityEngine;
+
+/// <summary>
+/// Switches the car's audio and damage components each frame from the SoundCheck pref, the pause
+/// flag and the shield object.
+/// </summary>
+[System.Serializable]
+public class Sounds : MonoBehaviour {
+
+	public int carSound;
+	public GameObject explotionSound;
+	public bool explodCheck;
+	public GameObject shieldOn;
+
+	// Use this for initialization
+	public virtual void Start () {
+
+		explodCheck = false;
+	
+	}
+	
+	// Update is called once per frame
+	public virtual void  Update (){
+
+		var isTrue = true;
+		//if pause pressed
+		if(Button_PlayScreen.isPaused == isTrue){
+			transform.gameObject.transform.Find("Audio").active=false;
+		}
+
+		// SoundCheck 0 enables the car audio and CarSound, 1 disables them; any other value
+		// changes nothing here.
+		if(PlayerPrefs.GetInt("SoundCheck") == 0){
+			
+			transform.gameObject.transform.Find("Audio").active=true;
+		((CarSound)transform.gameObject.GetComponent(typeof(CarSound))).enabled=true;
+		
+
+
+			if(RocketDestroy.hit==isTrue && explodCheck==false){
+
+				((AudioSource)explotionSound.GetComponent(typeof(AudioSource))).active=true;
+				// Set so the explosion source is activated only once; it is reset only in Start.
+				explodCheck = true;
+				transform.gameObject.transform.Find("Audio").active=false;
+			
+			}
+
+		}else if(PlayerPrefs.GetInt("SoundCheck") == 1){
+
+			transform.gameObject.transform.Find("Audio").active=false;
+			((CarSound)transform.gameObject.GetComponent(typeof(CarSound))).enabled=false;
+			if(RocketDestroy.hit==isTrue)
+			((AudioSource)explotionSound.GetComponent(typeof(AudioSource))).active=false;
+
+		}
+
+
+		// CarDamage stays disabled for as long as shieldOn is active and is re-enabled every frame
+		// otherwise.
+		if(shieldOn.active == isTrue){
+
+			((CarDamage)transform.gameObject.GetComponent(typeof(CarDamage))).enabled=false;
+		
+		}else if(shieldOn.active == false){
+
+			((CarDamage)transform.gameObject.GetComponent(typeof(CarDamage))).enabled=true;
+	
+		}
+
+
+		
+	}
+}
