@@ -34,11 +34,12 @@ public class AdsInitializer : MonoBehaviour
 	{
 		// Waits 4 seconds before showing the interstitial fetched in Awake.
 		yield return new WaitForSeconds(4);
-		HZInterstitialAd.show();
+		HZInterstitialAd.Show();
 	}
 
 	public virtual void Start()
 	{
+		this.StartCoroutine(this.showAdCoroutine());
 	}
 
 	public virtual void Main()

@@ -236,6 +236,7 @@ public class LifesScript : MonoBehaviour {
 						}
 					}
 				}
+		}
 
 		// Runs every frame, so once both bars are empty the loss flag is set again even if
 		// something else clears it.
@@ -244,7 +245,6 @@ public class LifesScript : MonoBehaviour {
 				RocketDestroy.hit = true;
 					}
 				}
-			}
 	}
 	
 }

@@ -115,6 +115,11 @@ public class bmm : MonoBehaviour
 		Invoke("AudioList",.5f);
 
 	}
+
+	// Ends the start-up mute half a second in.
+	public virtual void AudioList(){
+		AudioListener.volume=1;
+	}
 		
 		// Update is called once per frame
 		public  virtual  void Update () {
@@ -260,7 +265,7 @@ public class bmm : MonoBehaviour
 		
 		shareButton.active = true;
 		moreButton.active = true;
-		quitButton.active = false;
+		quitButton.active = true;
 		playButton.active = true;
 		quitGameScreen.active = false;
 		yesButton.active = false;

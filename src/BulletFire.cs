@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// The bullet that BulletShooting fires: it flies along its heading and raises bulletHit, which
+/// LifesScript reads and clears, when it touches the player car.
+/// </summary>
+[System.Serializable]
+public class BulletFire : MonoBehaviour {
+
+	static public bool bulletHit;
+
+	public virtual void Update () {
+		transform.Translate(0, 0, 3);
+	}
+
+	public virtual void OnCollisionEnter (Collision col) {
+		if (col.gameObject.tag == "maincar")
+		{
+			bulletHit = true;
+			Destroy(gameObject);
+		}
+	}
+}
