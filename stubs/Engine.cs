@@ -40,6 +40,7 @@ namespace UnityEngine
 			Time.timeScale = 1;
 			Time.time = 0;
 			AudioListener.volume = 1;
+			AudioSource.lastClipAtPoint = null;
 			Input.acceleration = Vector3.zero;
 			Random.seed = 0;
 			quit = false;
