@@ -152,9 +152,8 @@ namespace UnityEngine
 
 	public static class Handheld
 	{
-		public static bool activityIndicator;
 		public static void SetActivityIndicatorStyle(AndroidActivityIndicatorStyle style) { }
-		public static void StartActivityIndicator() { activityIndicator = true; }
+		public static void StartActivityIndicator() { }
 	}
 
 	public static class Application

@@ -162,17 +162,10 @@ namespace UnityEngine
 			Engine.invokes.Add(new Engine.Invocation { target = this, method = methodName, due = Time.time + time, repeat = repeatRate });
 		}
 
-		public Coroutine StartCoroutine(IEnumerator routine)
-		{
-			Engine.Coroutine c = new Engine.Coroutine { owner = this, routine = routine };
-			Engine.Resume(c);
-			return null;
-		}
+		public void StartCoroutine(IEnumerator routine) { Engine.Resume(new Engine.Coroutine { owner = this, routine = routine }); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}
-
-	public class Coroutine { }
 
 	public class WaitForSeconds
 	{
@@ -180,9 +173,5 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public class AsyncOperation
-	{
-		public bool isDone;
-		public float progress;
-	}
+	public class AsyncOperation { }
 }
