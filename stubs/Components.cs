@@ -84,7 +84,8 @@ namespace UnityEngine
 			{
 				float enter = 0, exit = float.MaxValue;
 				float[] o = { origin.x, origin.y, origin.z }, v = { d.x, d.y, d.z };
-				float[] lo = { c.min.x, c.min.y, c.min.z }, hi = { c.max.x, c.max.y, c.max.z };
+				Vector3 min = c.min, max = c.max;
+				float[] lo = { min.x, min.y, min.z }, hi = { max.x, max.y, max.z };
 				for (int i = 0; i < 3 && enter <= exit; i++)
 				{
 					if (Math.Abs(v[i]) < 1e-9f)

@@ -164,12 +164,12 @@ namespace UnityEngine
 				if (b.enabled && b.gameObject.activeInHierarchy && started.Contains(b)) Call(b, method);
 		}
 
-		internal static IEnumerable<Collider> Colliders() { return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).ToList(); }
+		internal static List<Collider> Colliders() { return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).ToList(); }
 
 		// Two boxes that start to overlap: OnTriggerEnter(other collider) if either is a trigger, else OnCollisionEnter.
 		static void Contacts()
 		{
-			List<Collider> all = Colliders().ToList();
+			List<Collider> all = Colliders();
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)
