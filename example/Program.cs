@@ -36,6 +36,7 @@ while (!Engine.quit && (line = Console.ReadLine()) != null)
 		default: Console.WriteLine("unknown line: " + line); break;
 	}
 }
+PlayerPrefs.Save();
 
 static string Shown(GameObject go)
 {

@@ -83,7 +83,7 @@ public static class Scenes
 		GameObject ads = Make("Ads");
 		Add<AdsInitializer>(ads);
 		Add<Ads_Menu>(ads);
-		GameObject cam = Make("cam", 0, 5, -12);
+		GameObject cam = Make("cam", 0, 5, -12, car);
 		Add<Camera>(cam);
 		Add<AudioSource>(cam);
 		Add<AudioControlMenu>(cam);

@@ -10,7 +10,7 @@ public class BulletFire : MonoBehaviour {
 	static public bool bulletHit;
 
 	public virtual void Update () {
-		transform.Translate(0, 0, 3);
+		transform.Translate(0, 0, 180 * Time.deltaTime);
 	}
 
 	public virtual void OnCollisionEnter (Collision col) {

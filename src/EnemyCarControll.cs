@@ -58,6 +58,7 @@ public class EnemyCarControll : MonoBehaviour {
 		startGame = false;
 		shieldHit = false;
 		carLifeCheck = false;
+		RocketDestroy.hit = false;
 		check = true;
 		adCheck = false;
 		soundcheck = false;

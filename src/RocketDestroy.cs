@@ -11,7 +11,7 @@ public class RocketDestroy : MonoBehaviour {
 	static public GameObject car;
 
 	public virtual void Update () {
-		transform.Translate(0, 0, 2);
+		transform.Translate(0, 0, 120 * Time.deltaTime);
 		if (transform.position.z < car.transform.position.z - 10)
 			Destroy(gameObject);
 	}

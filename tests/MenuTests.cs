@@ -140,6 +140,7 @@ public class MenuTests : Play
 		Assert.Equal(704, Obj("Road0").transform.position.z);
 		Assert.Equal(352, Obj("Road1").transform.position.z);
 		Assert.NotEqual(0, Obj("cam").transform.position.x, 1);
+		Assert.InRange(Vector3.Distance(Obj("cam").transform.position, car.position), 12, 14);
 		Assert.Equal("soundInitAnimation", Obj("SoundInit").GetComponent<Animation>().playing);
 		Send("SoundInit", "Soundss");
 		Assert.True(Obj("SoundInit").GetComponent<AudioSource>().isPlaying);

@@ -244,6 +244,12 @@ public class RaceTests : Play
 		Assert.True(RocketDestroy.hit);
 		Wait(2);
 		Assert.True(On("gameEndScreen"));
+		Send("HUD", "BtnMenu");
+		Engine.Frame();
+		Load(1);
+		Wait(0.1f);
+		Assert.False(RocketDestroy.hit);
+		Assert.Equal(1, Bar("carLifeBar"));
 	}
 
 	[Fact]
@@ -347,8 +353,10 @@ public class RaceTests : Play
 		Assert.Equal(1, Heyzap.HZInterstitialAd.shown);
 		Assert.True(AdsManager.SharedObject().bannerShown);
 		float z = Car().transform.position.z;
+		Transform rocket = Strike(Script<Shooting>().rocket, 30).transform;
 		Engine.Frame();
 		Assert.Equal(z, Car().transform.position.z);
+		Assert.Equal(z + 30, rocket.position.z);
 		Assert.Equal(0, AudioListener.volume);
 		Assert.False(On("cam_Button") || On("scoreTexture") || On("lifeBars"));
 		Key();
