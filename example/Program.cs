@@ -9,6 +9,7 @@ using UnityEngine.UI;
 PlayerPrefs.Load("prefs.txt");
 Scenes.Register();
 Engine.Load(0);
+Engine.Frame();
 string line;
 while (!Engine.quit && (line = Console.ReadLine()) != null)
 {
@@ -21,7 +22,7 @@ while (!Engine.quit && (line = Console.ReadLine()) != null)
 		case "key": Engine.Press(Enum.Parse<KeyCode>(w[1])); Engine.Frame(); break;
 		case "tilt": Input.acceleration = new Vector3(number, 0, 0); break;
 		case "click": Engine.Click(number, float.Parse(w[2], CultureInfo.InvariantCulture)); Engine.Frame(); break;
-		case "load": Application.LoadLevel((int)number); Engine.Frame(); break;
+		case "load": Engine.Load((int)number); Engine.Frame(); break;
 		case "show":
 			if (w.Length > 1)
 			{

@@ -21,11 +21,11 @@ public class CoinCollector : MonoBehaviour {
 		
 		int val;
 		val = 180;
-		Quaternion tempRotation = Coins.transform.rotation;
+		Vector3 tempRotation = Coins.transform.eulerAngles;
 			float val1;
 			val1 = val;
 				tempRotation.z = val1;
-			Coins.transform.rotation = tempRotation;
+			Coins.transform.eulerAngles = tempRotation;
 		
 		lastPos = car.transform.position.z;
 		Score.coinPoints = PlayerPrefs.GetInt ("TotalCoins");
@@ -48,12 +48,12 @@ public class CoinCollector : MonoBehaviour {
 											transform.rotation);
 			
 			float val;
-			val = instantiate.transform.rotation.z + 180;
-				Quaternion tempRotation = instantiate.transform.rotation;
+			val = instantiate.transform.eulerAngles.z + 180;
+				Vector3 tempRotation = instantiate.transform.eulerAngles;
 					float val1;
 					val1 = val;
 						tempRotation.z = val1;
-					instantiate.transform.rotation = tempRotation;
+					instantiate.transform.eulerAngles = tempRotation;
 			
 			
 			

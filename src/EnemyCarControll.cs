@@ -80,7 +80,7 @@ public class EnemyCarControll : MonoBehaviour {
 	void Update () 
 	{
 		
-		if(playerCar.transform.rotation.y >= 60 && playerCar.transform.rotation.y <= 300)
+		if(playerCar.transform.eulerAngles.y >= 60 && playerCar.transform.eulerAngles.y <= 300)
 		{
 			int val;
 			val = 0;

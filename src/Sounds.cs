@@ -28,10 +28,11 @@ public class Sounds : MonoBehaviour {
 			transform.gameObject.transform.Find("Audio").active=false;
 		}
 
-		// SoundCheck 0 enables the car audio and CarSound, 1 disables them; any other value
-		// changes nothing here.
+		// SoundCheck 0 enables CarSound, and the car audio while the game is not paused and no hit
+		// is set; 1 disables them; any other value changes nothing here.
 		if(PlayerPrefs.GetInt("SoundCheck") == 0){
 			
+			if(Button_PlayScreen.isPaused == false && RocketDestroy.hit == false)
 			transform.gameObject.transform.Find("Audio").active=true;
 		((CarSound)transform.gameObject.GetComponent(typeof(CarSound))).enabled=true;
 		

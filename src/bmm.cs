@@ -181,12 +181,12 @@ public class bmm : MonoBehaviour
 			soundOn.active=true;
 			SoundOff.active = false;
 			PlayerPrefs.SetInt("SoundCheck",RuntimeServices.UnboxInt32(soundCheck));
-			AudioListener.volume=0;
+			AudioListener.volume=1;
 		}else if(RuntimeServices.EqualityOperator(soundCheck, 1) && quitGameScreen.active != isTrue){
 			SoundOff.active=true;
 			soundOn.active = false;
 			PlayerPrefs.SetInt("SoundCheck",RuntimeServices.UnboxInt32(soundCheck));
-			AudioListener.volume=1;
+			AudioListener.volume=0;
 		}
 
 

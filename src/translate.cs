@@ -165,7 +165,7 @@ public class translate : MonoBehaviour {
 		else if(Button_PlayScreen.isPaused == isTrue){
 			
 			transform.Translate(0,0,0);//stop car when pause button pressed
-			// While paused, z is pinned to the last z recorded while driving.
+			// While paused, z is pinned to the last z recorded while driving or braking.
 			Vector3 pausedPosition = transform.position;
 			pausedPosition.z = lastPos;
 			transform.position = pausedPosition;
@@ -179,6 +179,7 @@ public class translate : MonoBehaviour {
 				speed -= 0.03f;
 				
 				transform.Translate(0, 0, speed); //brake and stop gradually
+				lastPos = transform.position.z;
 				carBody.transform.localEulerAngles = new Vector3(Mathf.LerpAngle(carBody. transform. localEulerAngles. x,1f,6 * Time.deltaTime), 0, 0);//car  body tilt
 				
 			}else if( speed <= 0.01f){

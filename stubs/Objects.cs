@@ -121,6 +121,12 @@ namespace UnityEngine
 			set { localRotation = parent == null ? value.normalized : Quaternion.Inverse(parent.rotation) * value.normalized; }
 		}
 
+		public Vector3 eulerAngles
+		{
+			get { return rotation.eulerAngles; }
+			set { rotation = Quaternion.Euler(value.x, value.y, value.z); }
+		}
+
 		public Vector3 localEulerAngles
 		{
 			get { return localRotation.eulerAngles; }

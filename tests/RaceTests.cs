@@ -180,6 +180,7 @@ public class RaceTests : Play
 	public void AHitWithoutLifeLevelsEndsTheRace()
 	{
 		Load(1);
+		float start = Car().transform.position.z;
 		Strike(Script<Shooting>().rocket);
 		Wait(0.1f);
 		Assert.True(RocketDestroy.hit);
@@ -194,6 +195,7 @@ public class RaceTests : Play
 		Assert.True(AdsManager.SharedObject().bannerShown);
 		Assert.Equal(0, AudioListener.volume);
 		float z = Car().transform.position.z;
+		Assert.InRange(z - start, 4, 5);
 		Engine.Frame();
 		Assert.Equal(z, Car().transform.position.z);
 	}
@@ -358,11 +360,13 @@ public class RaceTests : Play
 		Assert.Equal(z, Car().transform.position.z);
 		Assert.Equal(z + 30, rocket.position.z);
 		Assert.Equal(0, AudioListener.volume);
+		Assert.False(Car().transform.Find("Audio").gameObject.activeInHierarchy);
 		Assert.False(On("cam_Button") || On("scoreTexture") || On("lifeBars"));
 		Key();
+		Engine.Frame();
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(On("pausedScreen"));
-		Assert.True(On("musicOnButton") && On("pausedButton"));
+		Assert.True(On("musicOnButton") && On("pausedButton") && Car().transform.Find("Audio").gameObject.activeInHierarchy);
 		Key();
 		Assert.True(On("pausedScreen"));
 		RocketDestroy.hit = true;
