@@ -1,10 +1,7 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
-using Boo.Lang;
 using UnityEngine;
 using UnityEngine.UI;
-using RuntimeServices = Boo.Lang.Runtime.RuntimeServices;
 
 /// <summary>
 /// Shop screen for three cars: car 1 is always owned, cars 2 and 3 are bought with coins, and each

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;    
-using Boo.Lang.Runtime;
 
 	
 	/// <summary>
@@ -38,9 +37,9 @@ public class bmm : MonoBehaviour
 		/// off.
 		/// </summary>
 		[System.NonSerialized]
-		static private  object  soundCheck = null;
+		static private int soundCheck;
 		[System.NonSerialized]
-		static private  object  musicCheck = null;
+		static private int musicCheck;
 		public bool isQuitPressed;
 		public GameObject loadingScreen;
 		//This is main variable. It holds Async instance
@@ -83,7 +82,7 @@ public class bmm : MonoBehaviour
 			if(PlayerPrefs.HasKey("SoundCheck") == false){
 
 				soundCheck = 0;
-				PlayerPrefs.SetInt("SoundCheck",RuntimeServices.UnboxInt32( soundCheck));
+				PlayerPrefs.SetInt("SoundCheck",soundCheck);
 				PlayerPrefs.Save();
 				
 			}else if(PlayerPrefs.HasKey("SoundCheck") == true){
@@ -95,7 +94,7 @@ public class bmm : MonoBehaviour
 			if(PlayerPrefs.HasKey("MusicCheck") == false){
 				
 				musicCheck = 0;
-				PlayerPrefs.SetInt("MusicCheck",RuntimeServices.UnboxInt32( musicCheck));
+				PlayerPrefs.SetInt("MusicCheck",musicCheck);
 				PlayerPrefs.Save();
 				
 			}else if(PlayerPrefs.HasKey("MusicCheck") == true){
@@ -131,13 +130,13 @@ public class bmm : MonoBehaviour
 
 			isQuitPressed = true;
 			BtnExit();		
-			Debug.Log(RuntimeServices.op_Addition(isQuitPressed," back button"));
+			Debug.Log(isQuitPressed + " back button");
 			
 		}else if(Input.GetKeyDown(KeyCode.Escape) && isQuitPressed == isTrue){
 
 			isQuitPressed = false;
 			BtnNo();	
-			Debug.Log(RuntimeServices.op_Addition(isQuitPressed," back button"));
+			Debug.Log(isQuitPressed + " back button");
 		}
 
 		//Sound Button
@@ -177,15 +176,15 @@ public class bmm : MonoBehaviour
 
 		var isTrue = true;
 		//working
-		if(RuntimeServices.EqualityOperator(soundCheck, 0) && quitGameScreen.active != isTrue){
+		if(soundCheck == 0 && quitGameScreen.active != isTrue){
 			soundOn.active=true;
 			SoundOff.active = false;
-			PlayerPrefs.SetInt("SoundCheck",RuntimeServices.UnboxInt32(soundCheck));
+			PlayerPrefs.SetInt("SoundCheck",soundCheck);
 			AudioListener.volume=1;
-		}else if(RuntimeServices.EqualityOperator(soundCheck, 1) && quitGameScreen.active != isTrue){
+		}else if(soundCheck == 1 && quitGameScreen.active != isTrue){
 			SoundOff.active=true;
 			soundOn.active = false;
-			PlayerPrefs.SetInt("SoundCheck",RuntimeServices.UnboxInt32(soundCheck));
+			PlayerPrefs.SetInt("SoundCheck",soundCheck);
 			AudioListener.volume=0;
 		}
 
@@ -197,17 +196,17 @@ public class bmm : MonoBehaviour
 		var isTrue = true;
 
 
-		if(RuntimeServices.EqualityOperator(musicCheck, 0) && quitGameScreen.active != isTrue){
+		if(musicCheck == 0 && quitGameScreen.active != isTrue){
 			
 			musicOnButton.active =true;
 			musicOffButton.active = false;
-			PlayerPrefs.SetInt("MusicCheck",RuntimeServices.UnboxInt32(musicCheck));
+			PlayerPrefs.SetInt("MusicCheck",musicCheck);
 			
-		}else if(RuntimeServices.EqualityOperator(musicCheck, 1) && quitGameScreen.active != isTrue){
+		}else if(musicCheck == 1 && quitGameScreen.active != isTrue){
 			
 			musicOffButton.active =true;
 			musicOnButton.active = false;
-			PlayerPrefs.SetInt("MusicCheck",RuntimeServices.UnboxInt32(musicCheck));
+			PlayerPrefs.SetInt("MusicCheck",musicCheck);
 			
 		}
 		
