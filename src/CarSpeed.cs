@@ -42,18 +42,14 @@ public class CarSpeed : MonoBehaviour {
 		if(sportCar.transform.position.x < -6.49f)
 		{
 			Vector3 tempVector = sportCar.transform.position;
-				float val;
-				val = -6.47f;
-				tempVector.x = val;
+			tempVector.x = -6.47f;
 			sportCar.transform.position = tempVector;
 		}
 		else if(sportCar.transform.position.x > 6.49f)
 		{
-			Vector3 tempVector1 = sportCar.transform.position;
-				float val;
-				val = 6.47f;
-				tempVector1.x = val;
-			sportCar.transform.position = tempVector1;
+			Vector3 tempVector = sportCar.transform.position;
+			tempVector.x = 6.47f;
+			sportCar.transform.position = tempVector;
 		}
 	}
 	

@@ -19,13 +19,9 @@ public class CoinCollector : MonoBehaviour {
 		coinPos = 191;
 		z = 0;
 		
-		int val;
-		val = 180;
 		Vector3 tempRotation = Coins.transform.eulerAngles;
-			float val1;
-			val1 = val;
-				tempRotation.z = val1;
-			Coins.transform.eulerAngles = tempRotation;
+		tempRotation.z = 180;
+		Coins.transform.eulerAngles = tempRotation;
 		
 		lastPos = car.transform.position.z;
 		Score.coinPoints = PlayerPrefs.GetInt ("TotalCoins");
@@ -42,18 +38,13 @@ public class CoinCollector : MonoBehaviour {
 		// 150.
 		if (z >= lastPos)
 		{
-			GameObject instantiate;
-			instantiate = (GameObject)Instantiate(Coins,
+			GameObject coin = (GameObject)Instantiate(Coins,
 											new Vector3(Random.Range(-4.5f, 4.5f), 0.68f,  z+80),
 											transform.rotation);
 			
-			float val;
-			val = instantiate.transform.eulerAngles.z + 180;
-				Vector3 tempRotation = instantiate.transform.eulerAngles;
-					float val1;
-					val1 = val;
-						tempRotation.z = val1;
-					instantiate.transform.eulerAngles = tempRotation;
+			Vector3 tempRotation = coin.transform.eulerAngles;
+			tempRotation.z += 180;
+			coin.transform.eulerAngles = tempRotation;
 			
 			
 			

@@ -82,13 +82,9 @@ public class EnemyCarControll : MonoBehaviour {
 		
 		if(playerCar.transform.eulerAngles.y >= 60 && playerCar.transform.eulerAngles.y <= 300)
 		{
-			int val;
-			val = 0;
-				Quaternion tempRotation = playerCar.transform.rotation;
-					float val1;
-					val1 = val;
-						tempRotation.y = val1;
-					playerCar.transform.rotation = tempRotation;
+			Quaternion tempRotation = playerCar.transform.rotation;
+			tempRotation.y = 0;
+			playerCar.transform.rotation = tempRotation;
 		}
 		
 		
@@ -143,11 +139,9 @@ public class EnemyCarControll : MonoBehaviour {
 			Invoke("rand", 1);	
 		}
 		
-		float enemyZ;
-		enemyZ = playerCar.transform.position.z + 100;
-			Vector3 tempVector = enemyCar.transform.position;
-				tempVector.z = enemyZ;
-			enemyCar.transform.position = tempVector;
+		Vector3 tempVector = enemyCar.transform.position;
+		tempVector.z = playerCar.transform.position.z + 100;
+		enemyCar.transform.position = tempVector;
 		check = false;
 		
 		
@@ -170,13 +164,9 @@ public class EnemyCarControll : MonoBehaviour {
 			else if (carLifeBar.localScale.x >= 0 && LifesScript.carLifeBarStatus == 0)
 			{
 				Invoke("GameoverDialog", 2);
-				int val1;
-				val1 = 0;
-				Vector3 tempVector1 = carLifeBar.localScale;
-					float val2;
-					val2 = val1;
-						tempVector1.x = val2;
-					carLifeBar.localScale = tempVector1;
+				Vector3 lifeBarScale = carLifeBar.localScale;
+				lifeBarScale.x = 0;
+				carLifeBar.localScale = lifeBarScale;
 
 				if (soundcheck == false ) {soundcheck = true; }
 				playerCar.transform.Find("Audio").active = false;
@@ -215,19 +205,15 @@ public class EnemyCarControll : MonoBehaviour {
 					Invoke("rand", 2);
 					if(enemyCar.transform.position.x <= -5.8f)
 					{
-						Vector3 tempVector2 = enemyCar.transform.position;
-							float val3;
-							val3 = -5.75f;
-							tempVector2.x = val3;
-						enemyCar.transform.position = tempVector2;
+						Vector3 enemyPosition = enemyCar.transform.position;
+						enemyPosition.x = -5.75f;
+						enemyCar.transform.position = enemyPosition;
 					}
 					else if(enemyCar.transform.position.x >= 5.8f)
 					{
-						Vector3 tempVector3 = enemyCar.transform.position;
-							float val4;
-							val4 = 5.75f;
-							tempVector3.x = val4;
-						enemyCar.transform.position = tempVector3;
+						Vector3 enemyPosition = enemyCar.transform.position;
+						enemyPosition.x = 5.75f;
+						enemyCar.transform.position = enemyPosition;
 					}
 					
 				}

@@ -26,9 +26,8 @@ public class F16Movement : MonoBehaviour {
 		
 		check = true;
 		
-		var F16Pos = -400;
 		Vector3 pos = transform.position;
-		pos.z = F16Pos;
+		pos.z = -400;
 		transform.position = pos;
 	}
 	

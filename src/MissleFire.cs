@@ -29,7 +29,7 @@ public class MissleFire : MonoBehaviour {
 				// along z.
 				if (!(z < lastPos))
 				{
-					GameObject missle = ((GameObject)(Instantiate(misslePrefab, new Vector3(Random.Range(-6.5f, 6.5f), 0.2f, (z + 100)), transform.rotation)));
+					Instantiate(misslePrefab, new Vector3(Random.Range(-6.5f, 6.5f), 0.2f, (z + 100)), transform.rotation);
 					// E.g. car at z 1000 sets the next spawn point at 1350.
 					lastPos = (z + minDistance);
 				}
@@ -45,7 +45,7 @@ public class MissleFire : MonoBehaviour {
 				z = car.transform.position.z;
 				if (!(z < lastPos))
 				{
-					GameObject closeMissle = ((GameObject)(Instantiate(misslePrefab, new Vector3(Random.Range(-6.5f, 6.5f), 0.2f, (z + 80)), transform.rotation)));
+					Instantiate(misslePrefab, new Vector3(Random.Range(-6.5f, 6.5f), 0.2f, (z + 80)), transform.rotation);
 					lastPos = (z + minDistance);
 				}
 			}
@@ -56,8 +56,8 @@ public class MissleFire : MonoBehaviour {
 				{
 					// Two missiles per spawn, one on each side of x 0.5, so both halves of the
 					// road are covered.
-					GameObject leftMissle = ((GameObject)(Instantiate(misslePrefab, new Vector3(Random.Range(-6.5f, 0.5f), 0.2f, (z + 80)), transform.rotation)));
-					GameObject rightMissle = ((GameObject)(Instantiate(misslePrefab, new Vector3(Random.Range(0.5f, 6.5f), 0.2f, (z + 80)), transform.rotation)));
+					Instantiate(misslePrefab, new Vector3(Random.Range(-6.5f, 0.5f), 0.2f, (z + 80)), transform.rotation);
+					Instantiate(misslePrefab, new Vector3(Random.Range(0.5f, 6.5f), 0.2f, (z + 80)), transform.rotation);
 					lastPos = (z + minDistance);
 				}
 			}

@@ -334,22 +334,16 @@ public class Shop : MonoBehaviour
 		{
 			if (!(upgradePannel.localPosition.y < 40f))
 			{
-				float num = upgradePannel.localPosition.y - 40f;
-				UnityEngine.Vector3 localPosition = upgradePannel.localPosition;
-				float num2;
-				localPosition.y = num2 = num;
-				Vector3 vector;
-				upgradePannel.localPosition = vector = localPosition;
+				Vector3 localPosition = upgradePannel.localPosition;
+				localPosition.y -= 40f;
+				upgradePannel.localPosition = localPosition;
 			}
 		}
 		else if (!upderadeScreenCheck && !(upgradePannel.localPosition.y > 1700f))
 		{
-			float num3 = upgradePannel.localPosition.y + 40f;
-			UnityEngine.Vector3 localPosition2 = upgradePannel.localPosition;
-			float num4;
-			localPosition2.y = num4 = num3;
-			Vector3 vector2;
-			upgradePannel.localPosition = vector2 = localPosition2;
+			Vector3 localPosition = upgradePannel.localPosition;
+			localPosition.y += 40f;
+			upgradePannel.localPosition = localPosition;
 		}
 	}
 
