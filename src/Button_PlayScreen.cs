@@ -63,9 +63,7 @@ public class Button_PlayScreen : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		bool b1 = true;
-		
-		if (RocketDestroy.hit == b1) 
+		if (RocketDestroy.hit == true) 
 		{
 			shield_Button.active = false;
 			shieldCheck =true;
@@ -77,11 +75,11 @@ public class Button_PlayScreen : MonoBehaviour {
 		
 		// The shield effect on both cameras shows once per activation. shieldEffectCheck stays
 		// false until shieldOn turns off, and ShieldOnEffect hides the effect after 2 seconds.
-		if (shieldOn.active == b1) 
+		if (shieldOn.active == true) 
 		{
 			shieldCheck = false;
 			shield_Button.active = false;
-			if (shieldEffectCheck == b1)
+			if (shieldEffectCheck == true)
 			{
 				shieldOnEffectCam1.active = true;
 				shieldOnEffectCam2.active = true;
@@ -106,7 +104,7 @@ public class Button_PlayScreen : MonoBehaviour {
 				
 		if (musicStatus == 0)
 		{
-			if (pausedScreen.active != b1 && gameEndScreen.active != b1)
+			if (pausedScreen.active != true && gameEndScreen.active != true)
 			{
 				musicOnButton.active = true;
 				musicOffButton.active = false;
@@ -114,7 +112,7 @@ public class Button_PlayScreen : MonoBehaviour {
 		}
 		if (musicStatus == 1)
 		{
-			if (pausedScreen.active != b1 && gameEndScreen.active != b1)
+			if (pausedScreen.active != true && gameEndScreen.active != true)
 			{	
 				musicOnButton.active = false;
 				musicOffButton.active = true;
@@ -122,7 +120,7 @@ public class Button_PlayScreen : MonoBehaviour {
 		}
 		// While either overlay is open, both music buttons are hidden, which overrides the two
 		// checks above.
-		if (pausedScreen.active == b1 || gameEndScreen.active == b1)
+		if (pausedScreen.active == true || gameEndScreen.active == true)
 		{
 			musicOnButton.active = false;
 			musicOffButton.active = false;
@@ -132,24 +130,24 @@ public class Button_PlayScreen : MonoBehaviour {
 		// Escape toggles pause, and isQuitPressed records which way the next press goes. A first
 		// press does not pause once the game-over screen is up, but a press while isQuitPressed is
 		// set still continues.
-		if (Input.GetKeyDown (KeyCode.Escape) && isQuitPressed == false && gameEndScreen.active != b1) 
+		if (Input.GetKeyDown (KeyCode.Escape) && isQuitPressed == false && gameEndScreen.active != true) 
 		{
 			isQuitPressed = true;
 			BtnPaused ();
 		}
-		else if (Input.GetKeyDown (KeyCode.Escape) && isQuitPressed == b1)
+		else if (Input.GetKeyDown (KeyCode.Escape) && isQuitPressed == true)
 		{
 			isQuitPressed = false;
 			BtnContinue ();
 		}
-		if (RocketDestroy.hit == b1)
+		if (RocketDestroy.hit == true)
 		{
 			shield_Button.active = false;
 		}
 				
 		// An open overlay hides the HUD and forces shieldOn off. The block below turns shieldOn
 		// back on while any shield effect is active and the game is not paused.
-		if (pausedScreen.active == b1 ||  gameEndScreen.active == b1) 
+		if (pausedScreen.active == true ||  gameEndScreen.active == true) 
 		{
 			cam_Button.active = false;
 			shield_Button.active = false;
@@ -167,13 +165,13 @@ public class Button_PlayScreen : MonoBehaviour {
 		}
 		if(pausedScreen.active != true)
 		{
-			if(shieldEffects1.active == b1 || shieldEffects2.active == b1 || shieldEffects3.active == b1)
+			if(shieldEffects1.active == true || shieldEffects2.active == true || shieldEffects3.active == true)
 			{
 				shieldOn.active = true;
 				shield_Button.active = false;
 			}
 		}
-		else if(pausedScreen.active == b1)
+		else if(pausedScreen.active == true)
 		{
 			shieldOn.active = false;
 		}
@@ -205,7 +203,6 @@ public class Button_PlayScreen : MonoBehaviour {
 	}
 	void BtnContinue ()
 	{
-		bool b1 = true;
 		AdsManager.SharedObject().HideBanner();
 		AdsManager.SharedObject().HideAdmobInterstitial();
 		
@@ -221,7 +218,7 @@ public class Button_PlayScreen : MonoBehaviour {
 		
 		
 		
-		if (musicOnCheck == b1 )
+		if (musicOnCheck == true )
 		{
 			musicOnButton.active = true;
 			musicOffButton.active = false;
@@ -312,22 +309,21 @@ public class Button_PlayScreen : MonoBehaviour {
 	/// </summary>
 	void CameraChange ()
 	{
-		bool b1 = true;
-		if (camera1.active == b1) 
+		if (camera1.active == true) 
 		{
 			camera2.active =true;
 			camera1.active = false;
 			camera3.active = false;
 			activeCam = 2;
 		}	
-		else if (camera2.active == b1)
+		else if (camera2.active == true)
 		{
 			camera3.active = true;
 			camera1.active = false;
 			camera2.active = false;
 			activeCam = 3;
 		}
-		else if (camera3.active == b1)
+		else if (camera3.active == true)
 		{
 			camera1.active = true;
 			camera2.active = false;

@@ -10,13 +10,12 @@ public class HeliMissleShooting1 : MonoBehaviour {
 	}
 	
 	public virtual void Update () {
-		var heliMmove = true;
 		
 		if (EnemyCarControll.startGame)
 		{
 			// HeliMovement sets heliMove each time it wraps; clearing it here gives one shot per
 			// pass.
-			if (HeliMovement.heliMove == heliMmove)
+			if (HeliMovement.heliMove == true)
 			{
 				HeliMovement.heliMove = false;
 				Invoke("Shoot", 1);

@@ -254,7 +254,6 @@ public class Shop : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		// Forced back to 1 every frame, so a pause or slowdown set elsewhere does not carry into
 		// this screen.
 		Time.timeScale = 1f;
@@ -269,7 +268,7 @@ public class Shop : MonoBehaviour
 		}
 		// Car 1 needs no ownership check. Cars 2 and 3 show Play only when their BuyCarN value is
 		// 1, and otherwise fall through to the locked branch.
-		if (car1.active == flag)
+		if (car1.active == true)
 		{
 			btnBuy.active = false;
 			lockImage.active = false;
@@ -281,7 +280,7 @@ public class Shop : MonoBehaviour
 			car2Price.active = false;
 			car3Price.active = false;
 		}
-		else if (buyCar2 == 1 && car2.active == flag)
+		else if (buyCar2 == 1 && car2.active == true)
 		{
 			btnBuy.active = false;
 			lockImage.active = false;
@@ -289,7 +288,7 @@ public class Shop : MonoBehaviour
 			car2Price.active = false;
 			gemTexture.active = false;
 		}
-		else if (buyCar3 == 1 && car3.active == flag)
+		else if (buyCar3 == 1 && car3.active == true)
 		{
 			btnBuy.active = false;
 			lockImage.active = false;
@@ -301,7 +300,7 @@ public class Shop : MonoBehaviour
 		{
 			// While the cannot-buy popup is up, the buy button and lock stay hidden so they do not
 			// sit over it.
-			if (cannotBuy.active == flag)
+			if (cannotBuy.active == true)
 			{
 				btnBuy.active = false;
 				lockImage.active = false;
@@ -315,13 +314,13 @@ public class Shop : MonoBehaviour
 		}
 		// Runs after the chain above, so for a locked car it decides which price label and coin
 		// icon are shown.
-		if (buyCar2 == 0 && car2.active == flag)
+		if (buyCar2 == 0 && car2.active == true)
 		{
 			car2Price.active = true;
 			car3Price.active = false;
 			gemTexture.active = true;
 		}
-		else if (buyCar3 == 0 && car3.active == flag)
+		else if (buyCar3 == 0 && car3.active == true)
 		{
 			car2Price.active = false;
 			car3Price.active = true;
@@ -330,7 +329,7 @@ public class Shop : MonoBehaviour
 		// The panel moves 40 units per frame, not per second. A trip of about 1700 units takes
 		// about 43 frames. It stops once y drops below 40 when open, or rises above 1700 when
 		// closed.
-		if (upderadeScreenCheck == flag)
+		if (upderadeScreenCheck == true)
 		{
 			if (!(upgradePannel.localPosition.y < 40f))
 			{
@@ -353,8 +352,7 @@ public class Shop : MonoBehaviour
 	/// </summary>
 	public virtual void Btn_Next()
 	{
-		bool flag = true;
-		if (car1.active == flag)
+		if (car1.active == true)
 		{
 			car2.active = true;
 			car1.active = false;
@@ -362,7 +360,7 @@ public class Shop : MonoBehaviour
 			car2Specs.active = true;
 			car3Specs.active = false;
 		}
-		else if (car2.active == flag)
+		else if (car2.active == true)
 		{
 			car3.active = true;
 			car2.active = false;
@@ -370,7 +368,7 @@ public class Shop : MonoBehaviour
 			car2Specs.active = false;
 			car3Specs.active = true;
 		}
-		else if (car3.active == flag)
+		else if (car3.active == true)
 		{
 			car1.active = true;
 			car3.active = false;
@@ -385,8 +383,7 @@ public class Shop : MonoBehaviour
 	/// </summary>
 	public virtual void Btn_Prev()
 	{
-		bool flag = true;
-		if (car1.active == flag)
+		if (car1.active == true)
 		{
 			car3.active = true;
 			car1.active = false;
@@ -394,7 +391,7 @@ public class Shop : MonoBehaviour
 			car2Specs.active = false;
 			car3Specs.active = true;
 		}
-		else if (car2.active == flag)
+		else if (car2.active == true)
 		{
 			car1.active = true;
 			car2.active = false;
@@ -402,7 +399,7 @@ public class Shop : MonoBehaviour
 			car2Specs.active = false;
 			car3Specs.active = false;
 		}
-		else if (car3.active == flag)
+		else if (car3.active == true)
 		{
 			car2.active = true;
 			car3.active = false;
@@ -423,20 +420,19 @@ public class Shop : MonoBehaviour
 
 	public virtual void Btn_Play()
 	{
-		bool flag = true;
 		// Update hides btnPlay for a locked car, so in normal use one of these branches matches. A
 		// locked car sets no flag.
-		if (car1.active == flag)
+		if (car1.active == true)
 		{
 			activeCar1 = 1;
 			PlayerPrefs.SetInt("ActiveCar1", activeCar1);
 		}
-		else if (buyCar2 == 1 && car2.active == flag)
+		else if (buyCar2 == 1 && car2.active == true)
 		{
 			activeCar2 = 1;
 			PlayerPrefs.SetInt("ActiveCar2", activeCar2);
 		}
-		else if (buyCar3 == 1 && car3.active == flag)
+		else if (buyCar3 == 1 && car3.active == true)
 		{
 			activeCar3 = 1;
 			PlayerPrefs.SetInt("ActiveCar3", activeCar3);
@@ -452,8 +448,7 @@ public class Shop : MonoBehaviour
 	/// </summary>
 	public virtual void Btn_Buy()
 	{
-		bool flag = true;
-		if (car2.active == flag)
+		if (car2.active == true)
 		{
 			if (buyCar2 == 0 && gems >= 5000)
 			{
@@ -474,7 +469,7 @@ public class Shop : MonoBehaviour
 				cannotBuy.active = true;
 			}
 		}
-		else if (car3.active == flag)
+		else if (car3.active == true)
 		{
 			if (buyCar3 == 0 && gems >= 12500)
 			{
@@ -523,7 +518,6 @@ public class Shop : MonoBehaviour
 	/// </summary>
 	public virtual void Btn_Upgrade()
 	{
-		bool flag = true;
 		upderadeScreenCheck = true;
 		speedFilled1.active = false;
 		speedFilled2.active = false;
@@ -541,7 +535,7 @@ public class Shop : MonoBehaviour
 		shieldLifeFilled2.active = false;
 		shieldLifeFilled3.active = false;
 		shieldLifeFilled4.active = false;
-		if (car1.active == flag)
+		if (car1.active == true)
 		{
 			// Each level must be stored in its field before its menu method runs, since the menu
 			// reads that field.
@@ -554,7 +548,7 @@ public class Shop : MonoBehaviour
 			shieldLifeVariable = PlayerPrefs.GetInt("Car1_ShieldLife");
 			ShieldLifeUpgradeMenu();
 		}
-		else if (car2.active == flag)
+		else if (car2.active == true)
 		{
 			speedVariable = PlayerPrefs.GetInt("Car2_Speed");
 			SpeedUpgradeMenu();
@@ -565,7 +559,7 @@ public class Shop : MonoBehaviour
 			shieldLifeVariable = PlayerPrefs.GetInt("Car2_ShieldLife");
 			ShieldLifeUpgradeMenu();
 		}
-		else if (car3.active == flag)
+		else if (car3.active == true)
 		{
 			speedVariable = PlayerPrefs.GetInt("Car3_Speed");
 			SpeedUpgradeMenu();
@@ -797,8 +791,7 @@ public class Shop : MonoBehaviour
 	/// </summary>
 	public virtual void Btn_Buy_Speed()
 	{
-		bool flag = true;
-		if (car1.active == flag)
+		if (car1.active == true)
 		{
 			if (speedVariable <= 4)
 			{
@@ -817,7 +810,7 @@ public class Shop : MonoBehaviour
 			}
 			SpeedBuying();
 		}
-		else if (car2.active == flag)
+		else if (car2.active == true)
 		{
 			if (speedVariable <= 4)
 			{
@@ -834,7 +827,7 @@ public class Shop : MonoBehaviour
 			}
 			SpeedBuying();
 		}
-		else if (car3.active == flag)
+		else if (car3.active == true)
 		{
 			if (speedVariable <= 4)
 			{
@@ -963,8 +956,7 @@ public class Shop : MonoBehaviour
 	/// </summary>
 	public virtual void Btn_Buy_Handling()
 	{
-		bool flag = true;
-		if (car1.active == flag)
+		if (car1.active == true)
 		{
 			if (handlingVariable <= 4)
 			{
@@ -981,7 +973,7 @@ public class Shop : MonoBehaviour
 			}
 			HandlingBuy();
 		}
-		else if (car2.active == flag)
+		else if (car2.active == true)
 		{
 			if (handlingVariable <= 4)
 			{
@@ -998,7 +990,7 @@ public class Shop : MonoBehaviour
 			}
 			HandlingBuy();
 		}
-		else if (car3.active == flag)
+		else if (car3.active == true)
 		{
 			if (handlingVariable <= 4)
 			{
@@ -1115,8 +1107,7 @@ public class Shop : MonoBehaviour
 	/// </summary>
 	public virtual void Btn_Buy_CarHealth()
 	{
-		bool flag = true;
-		if (car1.active == flag)
+		if (car1.active == true)
 		{
 			if (carLifeVariable <= 4)
 			{
@@ -1133,7 +1124,7 @@ public class Shop : MonoBehaviour
 			}
 			CarLifeBuy();
 		}
-		else if (car2.active == flag)
+		else if (car2.active == true)
 		{
 			if (carLifeVariable <= 4)
 			{
@@ -1150,7 +1141,7 @@ public class Shop : MonoBehaviour
 			}
 			CarLifeBuy();
 		}
-		else if (car3.active == flag)
+		else if (car3.active == true)
 		{
 			if (carLifeVariable <= 4)
 			{
@@ -1267,8 +1258,7 @@ public class Shop : MonoBehaviour
 	/// </summary>
 	public virtual void Btn_Buy_ShieldHealth()
 	{
-		bool flag = true;
-		if (car1.active == flag)
+		if (car1.active == true)
 		{
 			if (shieldLifeVariable <= 4)
 			{
@@ -1285,7 +1275,7 @@ public class Shop : MonoBehaviour
 			}
 			ShieldLifeBuy();
 		}
-		else if (car2.active == flag)
+		else if (car2.active == true)
 		{
 			if (shieldLifeVariable <= 4)
 			{
@@ -1302,7 +1292,7 @@ public class Shop : MonoBehaviour
 			}
 			ShieldLifeBuy();
 		}
-		else if (car3.active == flag)
+		else if (car3.active == true)
 		{
 			if (shieldLifeVariable <= 4)
 			{

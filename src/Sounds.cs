@@ -22,9 +22,8 @@ public class Sounds : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void  Update (){
 
-		var isTrue = true;
 		//if pause pressed
-		if(Button_PlayScreen.isPaused == isTrue){
+		if(Button_PlayScreen.isPaused == true){
 			transform.gameObject.transform.Find("Audio").active=false;
 		}
 
@@ -38,7 +37,7 @@ public class Sounds : MonoBehaviour {
 		
 
 
-			if(RocketDestroy.hit==isTrue && explodCheck==false){
+			if(RocketDestroy.hit==true && explodCheck==false){
 
 				((AudioSource)explotionSound.GetComponent(typeof(AudioSource))).active=true;
 				// Set so the explosion source is activated only once; it is reset only in Start.
@@ -51,7 +50,7 @@ public class Sounds : MonoBehaviour {
 
 			transform.gameObject.transform.Find("Audio").active=false;
 			((CarSound)transform.gameObject.GetComponent(typeof(CarSound))).enabled=false;
-			if(RocketDestroy.hit==isTrue)
+			if(RocketDestroy.hit==true)
 			((AudioSource)explotionSound.GetComponent(typeof(AudioSource))).active=false;
 
 		}
@@ -59,7 +58,7 @@ public class Sounds : MonoBehaviour {
 
 		// CarDamage stays disabled for as long as shieldOn is active and is re-enabled every frame
 		// otherwise.
-		if(shieldOn.active == isTrue){
+		if(shieldOn.active == true){
 
 			((CarDamage)transform.gameObject.GetComponent(typeof(CarDamage))).enabled=false;
 		

@@ -13,9 +13,8 @@ public class TargetDestroy : MonoBehaviour
 		// Update is called once per frame
 		public virtual  void Update ()
 		{
-				var isTrue = true;
 				// Destroys this object on the first frame HeliMovement.heliMove is true.
-				if (HeliMovement.heliMove == isTrue)
+				if (HeliMovement.heliMove == true)
 						Destroy (gameObject);
 
 		}

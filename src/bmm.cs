@@ -123,8 +123,6 @@ public class bmm : MonoBehaviour
 		// Update is called once per frame
 		public  virtual  void Update () {
 		
-		var isTrue = true;
-		
 		//Back Button Gameobject
 		if(Input.GetKeyDown(KeyCode.Escape) && isQuitPressed ==false){
 
@@ -132,7 +130,7 @@ public class bmm : MonoBehaviour
 			BtnExit();		
 			Debug.Log(isQuitPressed + " back button");
 			
-		}else if(Input.GetKeyDown(KeyCode.Escape) && isQuitPressed == isTrue){
+		}else if(Input.GetKeyDown(KeyCode.Escape) && isQuitPressed == true){
 
 			isQuitPressed = false;
 			BtnNo();	
@@ -145,7 +143,7 @@ public class bmm : MonoBehaviour
 
 		// Runs after Sound, so this volume overrides the one Sound set: 0 while the quit screen
 		// shows, 1 otherwise.
-		if(quitGameScreen.active == isTrue){
+		if(quitGameScreen.active == true){
 			AudioListener.volume=0;
 		}else if(quitGameScreen.active == false){
 		AudioListener.volume=1;
@@ -174,14 +172,13 @@ public class bmm : MonoBehaviour
 	
 	public virtual void Sound(){
 
-		var isTrue = true;
 		//working
-		if(soundCheck == 0 && quitGameScreen.active != isTrue){
+		if(soundCheck == 0 && quitGameScreen.active != true){
 			soundOn.active=true;
 			SoundOff.active = false;
 			PlayerPrefs.SetInt("SoundCheck",soundCheck);
 			AudioListener.volume=1;
-		}else if(soundCheck == 1 && quitGameScreen.active != isTrue){
+		}else if(soundCheck == 1 && quitGameScreen.active != true){
 			SoundOff.active=true;
 			soundOn.active = false;
 			PlayerPrefs.SetInt("SoundCheck",soundCheck);
@@ -193,16 +190,14 @@ public class bmm : MonoBehaviour
 	
 	public virtual void Music(){
 		
-		var isTrue = true;
 
-
-		if(musicCheck == 0 && quitGameScreen.active != isTrue){
+		if(musicCheck == 0 && quitGameScreen.active != true){
 			
 			musicOnButton.active =true;
 			musicOffButton.active = false;
 			PlayerPrefs.SetInt("MusicCheck",musicCheck);
 			
-		}else if(musicCheck == 1 && quitGameScreen.active != isTrue){
+		}else if(musicCheck == 1 && quitGameScreen.active != true){
 			
 			musicOffButton.active =true;
 			musicOnButton.active = false;

@@ -18,10 +18,9 @@ public class particaleffects : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () {
 	
-		var isTrue = true;
 		// particle is turned on only at the start of a hit. check keeps it from being set again
 		// until hit clears, but particleRocket is set every frame.
-		if(RocketDestroy.hit == isTrue){ //Rocket Hit
+		if(RocketDestroy.hit == true){ //Rocket Hit
 
 			if(check == false){
 			

@@ -37,7 +37,7 @@ public class translate : MonoBehaviour {
 
 		// Use this for initialization
 		public virtual void Start ()
-		{	var isTrue = true;
+		{
 		 speed = .5f; //speed of the car
 
 
@@ -48,19 +48,19 @@ public class translate : MonoBehaviour {
 					Invoke("ShieldOnEffect",2f);
 
 			// gets the upgraded values
-			if(activeCar1.active == isTrue){
+			if(activeCar1.active == true){
 			
 			speedUpgrade =	  PlayerPrefs.GetInt("Car1_Speed");
 			
 			handlingUpgrade = PlayerPrefs.GetInt("Car1_Handling");
 
-			}else if(activeCar2.active == isTrue){
+			}else if(activeCar2.active == true){
 			
 			speedUpgrade =	 PlayerPrefs.GetInt("Car2_Speed");
 			
 			handlingUpgrade = PlayerPrefs.GetInt("Car2_Handling");
 			
-			}else if(activeCar3.active == isTrue){
+			}else if(activeCar3.active == true){
 			
 			speedUpgrade =	  PlayerPrefs.GetInt("Car3_Speed");
 			
@@ -140,8 +140,6 @@ public class translate : MonoBehaviour {
 	// Update is called once per frame
 		public  virtual void Update (){
 		
-		var isTrue = true;
-		
 		if(RocketDestroy.hit == false && Button_PlayScreen.isPaused == false)
 		
 		{
@@ -162,7 +160,7 @@ public class translate : MonoBehaviour {
 				carBody.transform.localEulerAngles = new Vector3(0, 0, Mathf.LerpAngle(carBody. transform. localEulerAngles. z,0, 6 * Time.deltaTime));
 			
 		}
-		else if(Button_PlayScreen.isPaused == isTrue){
+		else if(Button_PlayScreen.isPaused == true){
 			
 			transform.Translate(0,0,0);//stop car when pause button pressed
 			// While paused, z is pinned to the last z recorded while driving or braking.
@@ -170,7 +168,7 @@ public class translate : MonoBehaviour {
 			pausedPosition.z = lastPos;
 			transform.position = pausedPosition;
 		}
-		else if(RocketDestroy.hit == isTrue){
+		else if(RocketDestroy.hit == true){
 			
 			// After a hit, speed drops 0.03 per frame while positive. The stop branch runs once
 			// speed is no longer positive.
