@@ -14,6 +14,6 @@ public class AminationControl : MonoBehaviour {
 	}
 	void Soundss()
 	{
-		((AudioSource)gameObject.GetComponent(typeof(AudioSource))).Play();
+		gameObject.GetComponent<AudioSource>().Play();
 	}
 }

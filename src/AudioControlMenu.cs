@@ -7,13 +7,13 @@ public class AudioControlMenu : MonoBehaviour {
 		// An unset key reads 0, so music plays; values other than 0 and 1 change nothing.
 		if(musicCheck == 0)
 		{
-			((AudioSource)gameObject.GetComponent(typeof(AudioSource))).enabled=true;
-			((AudioSource)gameObject.GetComponent(typeof(AudioSource))).Play ();
+			gameObject.GetComponent<AudioSource>().enabled=true;
+			gameObject.GetComponent<AudioSource>().Play ();
 		}
 		else if(musicCheck == 1)
 		{
-			((AudioSource)gameObject.GetComponent(typeof(AudioSource))).enabled=false;
-			((AudioSource)gameObject.GetComponent(typeof(AudioSource))).Play ();
+			gameObject.GetComponent<AudioSource>().enabled=false;
+			gameObject.GetComponent<AudioSource>().Play ();
 		}
 	}
 	

@@ -10,7 +10,7 @@ public class BulletShooting : MonoBehaviour {
 	void Start () 
 	{
 		// The interval is drawn once, so each shooter keeps one fixed rate.
-		InvokeRepeating("Shoot",0.5f,Random.Range((float)0.2, (float)0.5));  
+		InvokeRepeating("Shoot",0.5f,Random.Range(0.2f, 0.5f));  
 
 	}
 

@@ -65,7 +65,7 @@ public class EnemyCarControll : MonoBehaviour {
 		Time.timeScale = 1;
 		cam_Rotation.active = false;
 		cam1.active = true;
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		cam1.GetComponent<AudioSource>().enabled = true;
 		carSound = PlayerPrefs.GetInt ("SoundCheck");
 		playerCar = GameObject.FindGameObjectWithTag("maincar");

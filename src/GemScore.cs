@@ -11,7 +11,7 @@ public class GemScore : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Shows the stored TotalCoins value each frame, not the live Score.coinPoints.
-		TouT = GetComponent(typeof(TextMesh)) as TextMesh;
+		TouT = GetComponent<TextMesh>();
 		TouT.text = string.Empty + PlayerPrefs.GetInt ("TotalCoins");
 	}
 }

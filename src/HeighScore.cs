@@ -6,7 +6,7 @@ public class HeighScore : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Read once at start, so a HeighScore change later in the scene is not shown.
-		highScore = GetComponent(typeof(TextMesh)) as TextMesh;
+		highScore = GetComponent<TextMesh>();
 		highScore.text = string.Empty + PlayerPrefs.GetInt ("HeighScore");
 		
 	}

@@ -261,7 +261,7 @@ public class Shop : MonoBehaviour
 		// Looked up by name every frame. This needs a scene object named exactly "Gems" that
 		// carries a GUIText.
 		GameObject.Find("Gems").guiText.text = Convert.ToString(PlayerPrefs.GetInt("TotalCoins"));
-		cylinder.transform.Rotate(UnityEngine.Vector3.up * Time.deltaTime * 10f);
+		cylinder.transform.Rotate(Vector3.up * Time.deltaTime * 10f);
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			Btn_Back();

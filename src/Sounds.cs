@@ -33,13 +33,13 @@ public class Sounds : MonoBehaviour {
 			
 			if(Button_PlayScreen.isPaused == false && RocketDestroy.hit == false)
 			transform.gameObject.transform.Find("Audio").active=true;
-		((CarSound)transform.gameObject.GetComponent(typeof(CarSound))).enabled=true;
+		transform.gameObject.GetComponent<CarSound>().enabled=true;
 		
 
 
 			if(RocketDestroy.hit==true && explodCheck==false){
 
-				((AudioSource)explotionSound.GetComponent(typeof(AudioSource))).active=true;
+				explotionSound.GetComponent<AudioSource>().active=true;
 				// Set so the explosion source is activated only once; it is reset only in Start.
 				explodCheck = true;
 				transform.gameObject.transform.Find("Audio").active=false;
@@ -49,9 +49,9 @@ public class Sounds : MonoBehaviour {
 		}else if(PlayerPrefs.GetInt("SoundCheck") == 1){
 
 			transform.gameObject.transform.Find("Audio").active=false;
-			((CarSound)transform.gameObject.GetComponent(typeof(CarSound))).enabled=false;
+			transform.gameObject.GetComponent<CarSound>().enabled=false;
 			if(RocketDestroy.hit==true)
-			((AudioSource)explotionSound.GetComponent(typeof(AudioSource))).active=false;
+			explotionSound.GetComponent<AudioSource>().active=false;
 
 		}
 
@@ -60,11 +60,11 @@ public class Sounds : MonoBehaviour {
 		// otherwise.
 		if(shieldOn.active == true){
 
-			((CarDamage)transform.gameObject.GetComponent(typeof(CarDamage))).enabled=false;
+			transform.gameObject.GetComponent<CarDamage>().enabled=false;
 		
 		}else if(shieldOn.active == false){
 
-			((CarDamage)transform.gameObject.GetComponent(typeof(CarDamage))).enabled=true;
+			transform.gameObject.GetComponent<CarDamage>().enabled=true;
 	
 		}
 

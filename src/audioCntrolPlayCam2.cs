@@ -18,11 +18,11 @@ public class audioCntrolPlayCam2 : MonoBehaviour {
 		
 		if(musicCheck == 0){
 			//play audio
-			((AudioSource)gameObject.GetComponent(typeof(AudioSource))).enabled=true;
+			gameObject.GetComponent<AudioSource>().enabled=true;
 			
 		}else if(musicCheck == 1){
 			//stop audio
-			((AudioSource)gameObject.GetComponent(typeof(AudioSource))).enabled=false;
+			gameObject.GetComponent<AudioSource>().enabled=false;
 		}
 	}
 }

@@ -294,7 +294,7 @@ public class bmm : MonoBehaviour
 		musicOnCheck= false;
 		
 		
-		((AudioSource)cam.GetComponent(typeof(AudioSource))).enabled = false;
+		cam.GetComponent<AudioSource>().enabled = false;
 		musicCheck = 1;
 		
 	}
@@ -309,7 +309,7 @@ public class bmm : MonoBehaviour
 		musicOnCheck =true;
 		
 		
-		((AudioSource)cam.GetComponent(typeof(AudioSource))).enabled = true;
+		cam.GetComponent<AudioSource>().enabled = true;
 		musicCheck = 0;
 		
 		
