@@ -10,7 +10,7 @@ public class F16Movement : MonoBehaviour {
 	
 	public virtual void Update () {
 		
-		if (!(check))
+		if (!check)
 		{
 			transform.Translate(0, 0, 7);
 		}

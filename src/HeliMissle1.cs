@@ -15,12 +15,12 @@ public class HeliMissle1 : MonoBehaviour {
 	}
 	
 	public virtual void Update () {
-		if (!(heliBombHit))
+		if (!heliBombHit)
 		{
 			transform.Translate(Vector3.forward * translate.speed * (100 * Time.deltaTime));
 		}
 		// At or below height 3.15 the explosion shows, whether or not the car was hit.
-		if (!((gameObject.transform.position.y > 3.15f)))
+		if (!(gameObject.transform.position.y > 3.15f))
 		{
 			explotion.active = true;
 		}

@@ -26,12 +26,12 @@ public class HeliMissleShooting1 : MonoBehaviour {
 	}
 	
 	public virtual void Shoot () {
-		Instantiate(rocket1, (transform.position + new Vector3(0, -1.5f, 0)), transform.rotation);
+		Instantiate(rocket1, transform.position + new Vector3(0, -1.5f, 0), transform.rotation);
 	}
 	
 	public virtual void Target () {
 		// Target spawns with an integer x offset from -6 to 5, 20 below and 110 back in z.
-		Instantiate(target, (transform.position + new Vector3(Random.Range(-6, 6), -20, -110)), transform.rotation);
+		Instantiate(target, transform.position + new Vector3(Random.Range(-6, 6), -20, -110), transform.rotation);
 	}
 	
 	public virtual void Main () {

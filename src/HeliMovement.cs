@@ -12,18 +12,18 @@ public class HeliMovement : MonoBehaviour {
 	}
 	
 	public virtual void Update () {
-		if (!(Button_PlayScreen.isPaused))
+		if (!Button_PlayScreen.isPaused)
 		{			
-			if (!(RocketDestroy.hit))
+			if (!RocketDestroy.hit)
 			{
 				transform.Translate(0, 0, -3);
 			}	
 
 			// Once over 120 units behind the jeep in z, jump 450 ahead and trigger a firing pass.
-			if (!((transform.position.z >= (enemyJeep.transform.position.z - 120))))
+			if (!(transform.position.z >= enemyJeep.transform.position.z - 120))
 			{
 				Vector3 pos = transform.position;
-				pos.z = (transform.position.z + 450);
+				pos.z = transform.position.z + 450;
 				transform.position = pos;
 				heliMove = true;
 			}

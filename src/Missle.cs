@@ -11,12 +11,12 @@ public class Missle : MonoBehaviour {
 	}
 	
 	public virtual void Update () {
-		if (!(bombHit))
+		if (!bombHit)
 		{
 			transform.Translate(Vector3.forward * translate.speed * 0.8f);
 		}
 		// At or below height 3.15 the explosion shows, even without a hit.
-		if (!((gameObject.transform.position.y > 3.15f)))
+		if (!(gameObject.transform.position.y > 3.15f))
 		{
 			explotion.active = true;
 		}

@@ -22,19 +22,19 @@ public class MissleFire : MonoBehaviour {
 		if (EnemyCarControll.startGame)
 		{
 			//ONE MISSSLE
-			if ((Score.totalPoints >= 1000) && (Score.totalPoints < 1200))
+			if (Score.totalPoints >= 1000 && Score.totalPoints < 1200)
 			{
 				z = car.transform.position.z;
 				// Spawns only once the car reaches lastPos, keeping missiles minDistance apart
 				// along z.
 				if (!(z < lastPos))
 				{
-					Instantiate(misslePrefab, new Vector3(Random.Range(-6.5f, 6.5f), 0.2f, (z + 100)), transform.rotation);
+					Instantiate(misslePrefab, new Vector3(Random.Range(-6.5f, 6.5f), 0.2f, z + 100), transform.rotation);
 					// E.g. car at z 1000 sets the next spawn point at 1350.
-					lastPos = (z + minDistance);
+					lastPos = z + minDistance;
 				}
 			}
-			else if ((Score.totalPoints >= 5000) && (Score.totalPoints < 15000) )
+			else if (Score.totalPoints >= 5000 && Score.totalPoints < 15000)
 			{
 				// From 8000 points the gap narrows to 250 and stays there until Start runs again.
 				if (Score.totalPoints >= 8000)
@@ -45,20 +45,20 @@ public class MissleFire : MonoBehaviour {
 				z = car.transform.position.z;
 				if (!(z < lastPos))
 				{
-					Instantiate(misslePrefab, new Vector3(Random.Range(-6.5f, 6.5f), 0.2f, (z + 80)), transform.rotation);
-					lastPos = (z + minDistance);
+					Instantiate(misslePrefab, new Vector3(Random.Range(-6.5f, 6.5f), 0.2f, z + 80), transform.rotation);
+					lastPos = z + minDistance;
 				}
 			}
-			else if ((Score.totalPoints >= 15000))
+			else if (Score.totalPoints >= 15000)
 			{
 				z = car.transform.position.z;
 				if (!(z < lastPos))
 				{
 					// Two missiles per spawn, one on each side of x 0.5, so both halves of the
 					// road are covered.
-					Instantiate(misslePrefab, new Vector3(Random.Range(-6.5f, 0.5f), 0.2f, (z + 80)), transform.rotation);
-					Instantiate(misslePrefab, new Vector3(Random.Range(0.5f, 6.5f), 0.2f, (z + 80)), transform.rotation);
-					lastPos = (z + minDistance);
+					Instantiate(misslePrefab, new Vector3(Random.Range(-6.5f, 0.5f), 0.2f, z + 80), transform.rotation);
+					Instantiate(misslePrefab, new Vector3(Random.Range(0.5f, 6.5f), 0.2f, z + 80), transform.rotation);
+					lastPos = z + minDistance;
 				}
 			}
 		}
